@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -6,5 +7,12 @@ public static class ClassExtensions {
 		Color c = renderer.color;
 		c.a = alpha;
 		renderer.color = c;
+	}
+
+	public static T PopRandom<T>(this List<T> list) {
+		int i = Random.Range(0, list.Count);
+		T item = list[i];
+		list.RemoveAt(i);
+		return item;
 	}
 }

@@ -145,6 +145,7 @@ public class SoundManager : Singleton<SoundManager> {
 
 		if(found == null) {
 			found = gameObject.AddComponent<AudioSource>();
+			sources.Add(found);
 		}
 
 		found.pitch = 1f;

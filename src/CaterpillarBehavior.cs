@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CaterpillarBehavior : MonoBehaviour {
+	public BodyGrabBehavior caterHead;
+	public BodyGrabBehavior caterTail;
+}

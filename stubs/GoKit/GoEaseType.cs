@@ -1,0 +1,2 @@
+// Replacement for GoKit's GoEaseType: the easings that WinScreen names.
+public enum GoEaseType { BackOut, BackInOut, SineInOut, QuartIn }

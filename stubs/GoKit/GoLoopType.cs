@@ -1,0 +1,2 @@
+// Replacement for GoKit's GoLoopType.
+public enum GoLoopType { RestartFromBeginning, PingPong }

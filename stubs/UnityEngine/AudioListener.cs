@@ -1,0 +1,5 @@
+// Stand-in for Unity's AudioListener.
+namespace UnityEngine;
+
+public class AudioListener : Component {
+}

@@ -1,0 +1,5 @@
+// Stand-in for Unity's UI Text.
+namespace UnityEngine.UI;
+
+public class Text : Component {
+}
