@@ -34,7 +34,6 @@ public class GameTests {
 		Assert.NotEqual(title, menu.mainImage.localPosition.y);
 		Program.Step("LeftX=0");
 		Program.Step("LeftX=-1");
-		Program.Step("LeftArrow");
 		Program.Step("Joystick1Button0");
 		Assert.Equal("Level1", Engine.scene);
 	}
@@ -91,7 +90,9 @@ public class GameTests {
 		Assert.Same(caterpillars[0].caterHead.mainSprite.sprite, win.head.sprite);
 		Assert.Same(caterpillars[0].caterHead.overSlotOn, win.face.sprite);
 		Assert.Contains("game_end", playing());
-		Program.Step("wait 2");
+		Program.Step("wait 0.54");
+		Assert.True(win.cookieGet.transform.localPosition.y > cookie.y + 2 && win.player.transform.localScale.x < .5f);
+		Program.Step("wait 1.46");
 		Assert.Equal(1.85f, win.transform.parent.GetComponent<Camera>().orthographicSize, 3);
 		Assert.Equal(cookie.y, win.cookieGet.transform.localPosition.y, 3);
 		Assert.Equal(1, win.player.transform.localScale.x, 3);
