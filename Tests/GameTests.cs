@@ -70,6 +70,11 @@ public class GameTests {
 		Assert.False(ui.PausePanel.activeSelf);
 		Program.Step("p");
 		Program.Step("RightArrow");
+		Program.Step("p");
+		Program.Step("Space");
+		Assert.Equal("Level1", Engine.scene);
+		Program.Step("p");
+		Program.Step("RightArrow");
 		Program.Step("Space");
 		Program.Step("");
 		Assert.Equal("Start", Engine.scene);

@@ -72,7 +72,7 @@ public class UIManager : MonoBehaviour
                 if (ResumeSelected) { ResumeSelected = false; QuitSelected = true; ShiftedSelection = true; }
             }
         }
-		if (Input.GetKeyUp(KeyCode.Space) || Input.GetKeyUp(AButton)){ ConfirmSelection();  return; }
+		if (GamePaused && (Input.GetKeyUp(KeyCode.Space) || Input.GetKeyUp(AButton))){ ConfirmSelection();  return; }
 		if (Input.GetAxis(rightStick) == 0 && Input.GetAxis(leftStick) == 0){ShiftedSelection = false;}
         CheckColors();
     }
