@@ -11,7 +11,7 @@ public class SpawnerBehavior : MonoBehaviour
 	// Use this for initialization
 	public void Start()
 	{
-		GameObject canvas = Instantiate(CanvasPrefab);
+		Instantiate(CanvasPrefab);
 		GameObject cameraObj = Instantiate(cameraPrefab);
 		cameraObj.transform.position = transform.position;
 		CameraBehavior cameraBehavior = cameraObj.GetComponent<CameraBehavior>();
